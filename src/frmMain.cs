@@ -1140,8 +1140,9 @@ namespace AuditFolder
 			}
 			if(chkTaskTray.Checked)
 			{
-				this.WindowState=FormWindowState.Minimized;
+				//Monoでは最小化した後にShowInTaskbarを変えると応答しなくなるため先に変える
 				this.ShowInTaskbar=false;
+				this.WindowState=FormWindowState.Minimized;
 			}
 		}
 
