@@ -65,16 +65,17 @@ namespace AuditFolder
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "ﾌｫﾙﾀﾞ監視 通知";
 			this.TopMost = true;
-			this.VisibleChanged += new System.EventHandler(this.frmPopup_VisibleChanged);
+			this.Activated += new System.EventHandler(this.frmPopup_Activated);
+			this.VisibleChanged += new System.EventHandler(this.frmPopup_Activated);
 			this.ResumeLayout(false);
 		}
 
 		/// <summary>
-		/// 表示される度にメインフォームの通知内容を読み込む
+		/// 表示、アクティブ化される度にメインフォームの通知内容を読み込む
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void frmPopup_VisibleChanged(object sender, System.EventArgs e)
+		private void frmPopup_Activated(object sender, System.EventArgs e)
 		{
 			frmMain frm=frmMain.frmMainInstance;
 			if(this.Visible==false || frm==null)
