@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -18,11 +17,6 @@ public class ActionTests : Desk
 	{
 		Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Stubs, "cmd"));
 		Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Path0);
-	}
-
-	bool Logged(string text)
-	{
-		return Get<ListBox>("lstLogView1").Items.Cast<string>().Any(line => line.Contains(text));
 	}
 
 	static int FreePort()

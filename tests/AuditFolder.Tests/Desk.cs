@@ -17,9 +17,18 @@ using Xunit;
 /// </summary>
 public abstract class Desk : IDisposable
 {
+	/// <summary>What the message loop threw; Mono's late paint of a main form already closed is left out.</summary>
+	static readonly List<Exception> Thrown = new List<Exception>();
+
 	static Desk()
 	{
 		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Temp("registry"));
+		Application.ThreadException += (sender, e) =>
+		{
+			ObjectDisposedException disposed = e.Exception as ObjectDisposedException;
+			if (disposed == null || disposed.ObjectName != typeof(frmMain).FullName)
+				Thrown.Add(e.Exception);
+		};
 	}
 
 	public static readonly string Stubs = FindStubs();
@@ -58,12 +67,11 @@ public abstract class Desk : IDisposable
 	}
 
 	/// <summary>Opens the main window as Program's Main does, and lets its Load run.</summary>
-	protected frmMain Start()
+	protected void Start()
 	{
 		Main = new frmMain();
 		Main.Show();
 		Pump(200);
-		return Main;
 	}
 
 	/// <summary>Watches a folder of its own with the given action on the given event.</summary>
@@ -82,9 +90,15 @@ public abstract class Desk : IDisposable
 		return (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
 	}
 
+	/// <summary>Whether a line of the log ends with the given text.</summary>
+	protected bool Logged(string end)
+	{
+		return Get<ListBox>("lstLogView1").Items.Cast<string>().Any(line => line.EndsWith(end));
+	}
+
 	protected void Click(string name)
 	{
-		object item = typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
+		object item = Get<object>(name);
 		if (item is Button)
 			((Button)item).PerformClick();
 		else
@@ -110,7 +124,7 @@ public abstract class Desk : IDisposable
 	}
 
 	/// <summary>The texts of a control's children and theirs, each behind a '|'.</summary>
-	protected static string Texts(Control control)
+	static string Texts(Control control)
 	{
 		string text = "";
 		foreach (Control child in control.Controls)
@@ -159,5 +173,8 @@ public abstract class Desk : IDisposable
 			form.Close();
 		Pump(100);
 		timer.Stop();
+		Exception[] thrown = Thrown.ToArray();
+		Thrown.Clear();
+		Assert.Empty(thrown);
 	}
 }

@@ -1,16 +1,10 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 public class WatchTests : Desk
 {
-	bool Logged(string end)
-	{
-		return Get<ListBox>("lstLogView1").Items.Cast<string>().Any(line => line.EndsWith(end));
-	}
-
 	[Fact]
 	public void WatchingLogsEachEventAndStoppingFreesTheSettings()
 	{
