@@ -409,7 +409,7 @@ namespace AuditFolder
 			this.cmbTargetType.Name = "cmbTargetType";
 			this.cmbTargetType.Size = new System.Drawing.Size(91, 20);
 			this.cmbTargetType.TabIndex = 0;
-			this.cmbTargetType.Text = "ファイル";
+			this.cmbTargetType.Text = "ﾌｧｲﾙ";
 			// txtExt1
 			this.txtExt1.Location = new System.Drawing.Point(98, 36);
 			this.txtExt1.Name = "txtExt1";
@@ -1058,6 +1058,7 @@ namespace AuditFolder
 					MessageBox.Show(strWork,strMsg, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					frmVersion frmVer=new frmVersion();
 					frmVer.ShowDialog(this);
+					notifyIcon1.Visible=false;
 					Application.Exit();
 				}
 			}
@@ -1505,6 +1506,7 @@ namespace AuditFolder
 		/// <param name="e">その他の引き数</param>
 		private void btnQuit_Click(object sender, System.EventArgs e)
 		{
+			notifyIcon1.Visible=false;
 			this.Close();
 		}
 

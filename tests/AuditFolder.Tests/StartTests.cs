@@ -22,7 +22,7 @@ public class StartTests : Desk
 		RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\AuditFolderPro\Acount");
 		string licenseKey = (string)key.GetValue("LicenseKey");
 		Assert.Equal(DateTime.Today.AddDays(60).ToShortDateString(), frmMain.DecryptString(licenseKey, "Unknown_AuditFolderPro"));
-		Main.Close();
+		Click("btnQuit");
 
 		Start();
 		Assert.True(Main.Visible);
@@ -53,6 +53,7 @@ public class StartTests : Desk
 		Assert.True(ended);
 		Assert.StartsWith("使用期限のお知らせ|使用期限は終了しました。", Seen[0]);
 		Assert.StartsWith("バージョン情報|", Seen[1]);
+		Assert.False(Get<NotifyIcon>("notifyIcon1").Visible);
 	}
 
 	[Fact]

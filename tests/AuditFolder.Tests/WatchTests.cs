@@ -31,6 +31,17 @@ public class WatchTests : Desk
 	}
 
 	[Fact]
+	public void TheDefaultTargetTypeLogsNewFilesAndNotNewFolders()
+	{
+		Start();
+		string folder = Watch("何もしない");
+		Directory.CreateDirectory(Path.Combine(folder, "sub"));
+		File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+		Assert.True(Pump(() => Logged("[a.txt]が作成されました。")));
+		Assert.False(Logged("[sub]が作成されました。"));
+	}
+
+	[Fact]
 	public void TheExtensionMustLookLikeStarDotTxt()
 	{
 		Start();

@@ -102,5 +102,6 @@ public class WindowTests : Desk
 		Main.FormClosed += (sender, e) => closed = true;
 		Click("btnQuit");
 		Assert.True(closed);
+		Assert.False(Get<NotifyIcon>("notifyIcon1").Visible);
 	}
 }
