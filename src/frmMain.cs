@@ -184,6 +184,7 @@ namespace AuditFolder
 		{
 			if( disposing && components != null )
 			{
+				notifyIcon1.Visible=false;
 				components.Dispose();
 			}
 			base.Dispose( disposing );
@@ -1058,7 +1059,6 @@ namespace AuditFolder
 					MessageBox.Show(strWork,strMsg, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					frmVersion frmVer=new frmVersion();
 					frmVer.ShowDialog(this);
-					notifyIcon1.Visible=false;
 					Application.Exit();
 				}
 			}
@@ -1506,7 +1506,6 @@ namespace AuditFolder
 		/// <param name="e">その他の引き数</param>
 		private void btnQuit_Click(object sender, System.EventArgs e)
 		{
-			notifyIcon1.Visible=false;
 			this.Close();
 		}
 
