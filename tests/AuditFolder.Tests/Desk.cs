@@ -169,9 +169,6 @@ public abstract class Desk : IDisposable
 
 	public void Dispose()
 	{
-		// the program's own end, which hides its tray icon
-		if (Main != null && !Main.IsDisposed)
-			Click("btnQuit");
 		foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
 			form.Close();
 		Pump(100);
