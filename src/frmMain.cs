@@ -1168,7 +1168,20 @@ namespace AuditFolder
 
 			tabControl1.SelectedIndex=0;
 			/* フィルターを追加。。。 */
-			watcher.Path =  txtTargetPath.Text;
+			try
+			{
+				watcher.Path =  txtTargetPath.Text;
+			}
+			catch
+			{
+				//監視フォルダが無い時は監視を開始せず、再度開始できるように戻す
+				watcher.Dispose();
+				watcher=null;
+				string strMsg="監視フォルダが見つかりません。";
+				MessageBox.Show(strMsg,"監視開始",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+				return;
+			}
 			watcher.Filter="";
 			if(txtExt1.Text !="")
 			{
@@ -1273,7 +1286,16 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								Process.Start(strFullPath);
+								try
+								{
+									Process.Start(strFullPath);
+								}
+								catch
+								{
+									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
+									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+								}
 								break;
 							case "何もしない":
 								break;
@@ -1321,7 +1343,16 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								Process.Start(strFullPath);
+								try
+								{
+									Process.Start(strFullPath);
+								}
+								catch
+								{
+									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
+									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+								}
 								break;
 							case "何もしない":
 								break;
@@ -1369,7 +1400,16 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								Process.Start(strFullPath);
+								try
+								{
+									Process.Start(strFullPath);
+								}
+								catch
+								{
+									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
+									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+								}
 								break;
 							case "何もしない":
 								break;
@@ -1649,11 +1689,13 @@ namespace AuditFolder
 			//Ftpｺﾏﾝﾄﾞﾌｧｲﾙを一時ﾌｧｲﾙに退避
 			string strWork;
 			string tmpPath=Path.GetDirectoryName(Application.ExecutablePath) + @"\" + @"ftpcmd.tmp";
-			System.IO.File.Copy(strCmdPath,tmpPath,true);
+			bool boolCopied=false;
 
 			StreamReader sReader;
 			try
 			{
+				System.IO.File.Copy(strCmdPath,tmpPath,true);
+				boolCopied=true;
 				sReader = new StreamReader(txtFtpCmdPath.Text, System.Text.Encoding.GetEncoding("shift_jis"));
 				strWork=sReader.ReadToEnd();
 				sReader.Close();
@@ -1688,8 +1730,11 @@ namespace AuditFolder
 				lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
 			}
 
-			//一時ﾌｧｲﾙから本来のﾌｧｲﾙ名に書戻し
-			System.IO.File.Copy(tmpPath,strCmdPath,true);
+			//一時ﾌｧｲﾙから本来のﾌｧｲﾙ名に書戻し(退避できた時だけ)
+			if(boolCopied)
+			{
+				System.IO.File.Copy(tmpPath,strCmdPath,true);
+			}
 		}
 
 		/// <summary>
@@ -1702,34 +1747,50 @@ namespace AuditFolder
 		{
 			string strPostData;
 			string strSafeData;
-			strPostData=txtPostData.Text;
-			strPostData=strPostData.Replace("%1",strFName);
-			strPostData=strPostData.Replace("%2",strEvent);
-			strPostData=strPostData.Replace("%3",strDateTime);
-			Encoding e = Encoding.GetEncoding(cmbEncode.Text);
-			strSafeData = System.Web.HttpUtility.UrlEncode(strPostData, e);
-			byte[] reqContent = System.Text.Encoding.ASCII.GetBytes(strSafeData);
+			try
+			{
+				strPostData=txtPostData.Text;
+				Encoding e = Encoding.GetEncoding(cmbEncode.Text);
+				//区切りの & と = は残してｴﾝｺｰﾄﾞし、%1～%3 はｴﾝｺｰﾄﾞした値で置換
+				strSafeData = System.Web.HttpUtility.UrlEncode(strPostData, e).Replace("%26","&").Replace("%3d","=");
+				strSafeData=strSafeData.Replace("%251",System.Web.HttpUtility.UrlEncode(strFName, e));
+				strSafeData=strSafeData.Replace("%252",System.Web.HttpUtility.UrlEncode(strEvent, e));
+				strSafeData=strSafeData.Replace("%253",System.Web.HttpUtility.UrlEncode(strDateTime, e));
+				byte[] reqContent = System.Text.Encoding.ASCII.GetBytes(strSafeData);
 
-			// リクエスト生成
-			WebRequest req = WebRequest.Create(txtServerUrl.Text);
-			req.Method="POST";
-			req.ContentType="application/x-www-form-urlencoded";
-			req.ContentLength=reqContent.Length;
-			// ストリーム取得
-			Stream st = req.GetRequestStream();
+				// リクエスト生成
+				WebRequest req = WebRequest.Create(txtServerUrl.Text);
+				req.Method="POST";
+				req.ContentType="application/x-www-form-urlencoded";
+				req.ContentLength=reqContent.Length;
+				// ストリーム取得
+				Stream st = req.GetRequestStream();
 
-			// リクエスト送信
-			st.Write(reqContent, 0, reqContent.Length);
-			st.Close();
+				// リクエスト送信
+				st.Write(reqContent, 0, reqContent.Length);
+				st.Close();
 
-			// 応答取得
-			WebResponse res = req.GetResponse();
-			Stream resSt = res.GetResponseStream();
+				// 応答取得
+				WebResponse res = req.GetResponse();
+				Stream resSt = res.GetResponseStream();
 
-			// 応答文字取得
-			StreamReader sr = new System.IO.StreamReader(resSt, e);
-			txtRcvData.Text=sr.ReadToEnd();
-			sr.Close();
+				// 応答文字取得
+				StreamReader sr = new System.IO.StreamReader(resSt, e);
+				txtRcvData.Text=sr.ReadToEnd();
+				sr.Close();
+			}
+			catch(Exception ex)
+			{
+				//エラー応答を閉じて接続を解放する
+				WebException wex=ex as WebException;
+				if(wex!=null && wex.Response!=null)
+				{
+					wex.Response.Close();
+				}
+				string strMsg="POSTﾃﾞｰﾀ送信時にエラーが発生しました。";
+				MessageBox.Show(strMsg,"POSTﾃﾞｰﾀ送信",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+			}
 		}
 
 		/// <summary>

@@ -95,11 +95,34 @@ public class ActionTests : Desk
 			Get<ComboBox>("cmbEncode").Text = "shift_jis";
 			File.WriteAllText(Path.Combine(Watch("POSTでﾃﾞｰﾀ送信する"), "あ.txt"), "");
 			Assert.True(Pump(() => Get<TextBox>("txtRcvData").Text == "受信OK"));
-			Assert.StartsWith("f%3d%82%a0.txt%26e%3d%8d%ec%90%ac%26t%3d", body);
+			Assert.StartsWith("f=%82%a0.txt&e=%8d%ec%90%ac&t=", body);
 		}
 		finally
 		{
 			listener.Close();
 		}
+	}
+
+	[Fact]
+	public void AFailingActionIsReportedAndTheCommandFileIsNotMade()
+	{
+		Start();
+		string missing = Path.Combine(Temp("ftpcmd"), "none.ftp");
+		Get<TextBox>("txtFtpCmdPath").Text = missing;
+		Get<TextBox>("txtServerUrl").Text = "http://127.0.0.1:" + FreePort() + "/";
+		string[][] actions = {
+			new[] { "FTPコマンドを実行する", "作成", "FTPコマンド実行時にエラーが発生しました。" },
+			new[] { "POSTでﾃﾞｰﾀ送信する", "作成", "POSTﾃﾞｰﾀ送信時にエラーが発生しました。" },
+			new[] { "関連付けアプリで開く", "削除", "関連付けアプリ起動時にエラーが発生しました。" } };
+		foreach (string[] action in actions)
+		{
+			string file = Path.Combine(Watch(action[0], action[1]), "a.txt");
+			File.WriteAllText(file, "");
+			File.Delete(file);
+			Assert.True(Pump(() => Logged(" " + action[2])));
+			Assert.Contains(Seen, s => s.Contains("|" + action[2] + "|"));
+			Click("btnFinish");
+		}
+		Assert.False(File.Exists(missing));
 	}
 }

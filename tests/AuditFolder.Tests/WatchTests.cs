@@ -31,6 +31,18 @@ public class WatchTests : Desk
 	}
 
 	[Fact]
+	public void AMissingFolderIsReportedAndWatchingCanStillStart()
+	{
+		Start();
+		Get<TextBox>("txtTargetPath").Text = Path.Combine(Temp("gone"), "none");
+		Click("btnStart");
+		Assert.Equal(new[] { "監視開始|監視フォルダが見つかりません。|OK" }, Seen);
+		Assert.True(Get<Panel>("pnlSetting1").Enabled);
+		Watch("何もしない");
+		Assert.True(Logged(" 監視を開始しました。"));
+	}
+
+	[Fact]
 	public void TheDefaultTargetTypeLogsNewFilesAndNotNewFolders()
 	{
 		Start();
