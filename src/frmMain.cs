@@ -1286,16 +1286,7 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								try
-								{
-									Process.Start(strFullPath);
-								}
-								catch
-								{
-									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
-									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
-								}
+								ExecAssocApp(strFullPath);
 								break;
 							case "何もしない":
 								break;
@@ -1343,16 +1334,7 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								try
-								{
-									Process.Start(strFullPath);
-								}
-								catch
-								{
-									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
-									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
-								}
+								ExecAssocApp(strFullPath);
 								break;
 							case "何もしない":
 								break;
@@ -1400,16 +1382,7 @@ namespace AuditFolder
 								break;
 							case "関連付けアプリで開く":
 								//ファイル実行動作
-								try
-								{
-									Process.Start(strFullPath);
-								}
-								catch
-								{
-									string strMsg="関連付けアプリ起動時にエラーが発生しました。";
-									MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-									lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
-								}
+								ExecAssocApp(strFullPath);
 								break;
 							case "何もしない":
 								break;
@@ -1642,6 +1615,24 @@ namespace AuditFolder
 		{
 			this.Show();
 			this.WindowState=FormWindowState.Normal;
+		}
+
+		/// <summary>
+		/// 関連付けアプリで開く場合
+		/// </summary>
+		/// <param name="strPath"></param>
+		private void ExecAssocApp(string strPath)
+		{
+			try
+			{
+				Process.Start(strPath);
+			}
+			catch
+			{
+				string strMsg="関連付けアプリ起動時にエラーが発生しました。";
+				MessageBox.Show(strMsg,"関連付けアプリで開く",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				lstLogView1.Items.Add(System.DateTime.Now.ToString("G") + " " + strMsg);
+			}
 		}
 
 		/// <summary>
