@@ -1010,7 +1010,6 @@ namespace AuditFolder
 		/// <param name="e">その他の引き数</param>
 		private void frmMain_Load(object sender, System.EventArgs e)
 		{
-			string strTemp;
 			Rectangle rect;
 			int ScreenW;
 			int ScreenH;
@@ -1120,7 +1119,7 @@ namespace AuditFolder
 				catch (Exception exp)
 				{
 					strMsg="レジストリ読込みエラー";
-					strWork=exp.Message.ToString();
+					strWork=exp.Message;
 					MessageBox.Show(strWork,strMsg,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				}
 			}
