@@ -25,7 +25,7 @@ namespace AuditFolder
 		public string strMainComment="";
 		public string strSubComment="";
 
-		public System.Windows.Forms.Form f=new frmPopup();
+		public System.Windows.Forms.Form frmPopupForm=new frmPopup();
 
 		#region メインフォームプロパティ
 		static public frmMain frmMainInstance
@@ -1238,7 +1238,7 @@ namespace AuditFolder
 		/// <param name="e">その他の引き数</param>
 		private void watcher_Changed(object source, FileSystemEventArgs e)
 		{
-			f.ShowInTaskbar=false;
+			frmPopupForm.ShowInTaskbar=false;
 			string strFile;
 			strFile = System.IO.Path.GetFileName(e.FullPath);
 			strFullPath=e.FullPath;
@@ -1262,13 +1262,13 @@ namespace AuditFolder
 						{
 							case "ポップアップ通知する":
 								//ポップアップフォーム表示
-								if(f.Visible==true)
+								if(frmPopupForm.Visible==true)
 								{
-									f.Activate();
+									frmPopupForm.Activate();
 								}
 								else
 								{
-									f.ShowDialog();
+									frmPopupForm.ShowDialog();
 								}
 								break;
 							case "DOSコマンドを実行する":
@@ -1310,13 +1310,13 @@ namespace AuditFolder
 						{
 							case "ポップアップ通知する":
 								//ポップアップフォーム表示
-								if(f.Visible==true)
+								if(frmPopupForm.Visible==true)
 								{
-									f.Activate();
+									frmPopupForm.Activate();
 								}
 								else
 								{
-									f.ShowDialog();
+									frmPopupForm.ShowDialog();
 								}
 								break;
 							case "DOSコマンドを実行する":
@@ -1358,13 +1358,13 @@ namespace AuditFolder
 						{
 							case "ポップアップ通知する":
 								//ポップアップフォーム表示
-								if(f.Visible==true)
+								if(frmPopupForm.Visible==true)
 								{
-									f.Activate();
+									frmPopupForm.Activate();
 								}
 								else
 								{
-									f.ShowDialog();
+									frmPopupForm.ShowDialog();
 								}
 								break;
 							case "DOSコマンドを実行する":
