@@ -1412,15 +1412,15 @@ namespace AuditFolder
 		/// <param name="e">その他の引き数</param>
 		private void btnRef_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog Sfd=new FolderBrowserDialog();
-			Sfd.Description="監視するフォルダを指定してください。";
-			Sfd.RootFolder=System.Environment.SpecialFolder.Desktop;
-			Sfd.SelectedPath=@"C:\Windows" ;
-			Sfd.ShowNewFolderButton=false;
+			FolderBrowserDialog Fbd=new FolderBrowserDialog();
+			Fbd.Description="監視するフォルダを指定してください。";
+			Fbd.RootFolder=System.Environment.SpecialFolder.Desktop;
+			Fbd.SelectedPath=@"C:\Windows" ;
+			Fbd.ShowNewFolderButton=false;
 
-			if(Sfd.ShowDialog(this)==DialogResult.OK)
+			if(Fbd.ShowDialog(this)==DialogResult.OK)
 			{
-				txtTargetPath.Text=Sfd.SelectedPath;
+				txtTargetPath.Text=Fbd.SelectedPath;
 			}
 		}
 
@@ -1581,13 +1581,13 @@ namespace AuditFolder
 			//ダイアログを表示する
 			if(sfd.ShowDialog() == DialogResult.OK)
 			{
-				StreamWriter wRead;
-				wRead = new StreamWriter(sfd.FileName, false, System.Text.Encoding.GetEncoding(932));
+				StreamWriter sWriter;
+				sWriter = new StreamWriter(sfd.FileName, false, System.Text.Encoding.GetEncoding(932));
 				for(lp=0;lp<lstLogView1.Items.Count;lp++)
 				{
-					wRead.WriteLine(lstLogView1.Items[lp].ToString());
+					sWriter.WriteLine(lstLogView1.Items[lp].ToString());
 				}
-				wRead.Close();
+				sWriter.Close();
 			}
 			if (MessageBox.Show(sMsg,sMsg2,MessageBoxButtons.OKCancel,MessageBoxIcon.Warning) == DialogResult.OK)
 			{
