@@ -11,12 +11,12 @@ using Xunit;
 /// <summary>The actions on a created file, with the host's programs as stubs/start gives them.</summary>
 public class ActionTests : Desk
 {
-	static readonly string Path0 = Environment.GetEnvironmentVariable("PATH");
+	static readonly string PathAtStart = Environment.GetEnvironmentVariable("PATH");
 
 	public ActionTests()
 	{
 		Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Stubs, "cmd"));
-		Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Path0);
+		Environment.SetEnvironmentVariable("PATH", Stubs + ":" + PathAtStart);
 	}
 
 	static int FreePort()
